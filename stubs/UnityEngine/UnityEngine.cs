@@ -9,9 +9,7 @@ namespace UnityEngine;
 public class Object
 {
     public virtual string name { get; set; }
-
-    // Removes a game object from the scene at once.
-    public static void Destroy(Object obj) { GameObject.scene.Remove(obj as GameObject); }
+    public static void Destroy(Object obj) => GameObject.scene.Remove(obj as GameObject);
 }
 
 public class GameObject : Object
@@ -36,17 +34,16 @@ public class GameObject : Object
         return component;
     }
 
-    public T GetComponent<T>() where T : Component { return (T)components.Find(c => c is T); }
-
-    public static GameObject[] FindGameObjectsWithTag(string tag) { return scene.FindAll(g => g.tag == tag).ToArray(); }
+    public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
+    public static GameObject[] FindGameObjectsWithTag(string tag) => scene.FindAll(g => g.tag == tag).ToArray();
 }
 
 public class Component : Object
 {
     public GameObject gameObject;
-    public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-    public Transform transform { get { return gameObject.transform; } }
-    public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
+    public override string name { get => gameObject.name; set => gameObject.name = value; }
+    public Transform transform => gameObject.transform;
+    public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 }
 
 public class Behaviour : Component { public bool enabled = true; }
@@ -54,11 +51,10 @@ public class Behaviour : Component { public bool enabled = true; }
 public class MonoBehaviour : Behaviour
 {
     // Runs the routine to its first yield; nothing resumes it.
-    public void StartCoroutine(IEnumerator routine) { routine.MoveNext(); }
+    public void StartCoroutine(IEnumerator routine) => routine.MoveNext();
 }
 
 public class WaitForSeconds { public WaitForSeconds(float seconds) { } }
-
 public class Transform : Component { public Vector3 position; }
 public class Collider : Component { }
 public class Collision { public Collider collider; }
@@ -68,60 +64,41 @@ public class GUIText : Behaviour { public string text; }
 public class GUITexture : Behaviour
 {
     public Rect pixelInset;
-    public bool HitTest(Vector2 screenPosition) { return pixelInset.Contains(screenPosition); }
+    public bool HitTest(Vector2 screenPosition) => pixelInset.Contains(screenPosition);
 }
 
 public class Camera : Behaviour
 {
-    public static Camera main { get { return GameObject.scene.Find(g => g.tag == "MainCamera")?.GetComponent<Camera>(); } }
+    public static Camera main => GameObject.scene.Find(g => g.tag == "MainCamera")?.GetComponent<Camera>();
 
-    // One world unit is one pixel; the camera's position is the centre of the screen.
-    public Vector3 WorldToScreenPoint(Vector3 p)
-    {
-        Vector3 c = transform.position;
-        return new Vector3(Screen.width / 2f + p.x - c.x, Screen.height / 2f + p.y - c.y, p.z - c.z);
-    }
+    // One world unit is one pixel; the camera looks at the centre of the screen.
+    public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(Screen.width / 2f + p.x - transform.position.x, Screen.height / 2f + p.y - transform.position.y, p.z - transform.position.z);
 }
 
-public struct Vector2
+public record struct Vector2(float x, float y);
+public record struct Vector3(float x, float y, float z);
+
+public record struct Rect(float x, float y, float width, float height)
 {
-    public float x, y;
-    public Vector2(float x, float y) { this.x = x; this.y = y; }
+    public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
 }
 
-public struct Vector3
+public record struct Color(float r, float g, float b, float a)
 {
-    public float x, y, z;
-    public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+    public static Color clear = new Color(0, 0, 0, 0), black = new Color(0, 0, 0, 1);
 }
 
-public struct Rect
-{
-    public float x, y, width, height;
-    public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-    public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
-}
-
-public struct Color
-{
-    public float r, g, b, a;
-    public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-    public static Color clear = new Color(0, 0, 0, 0);
-    public static Color black = new Color(0, 0, 0, 1);
-}
-
-public static class Mathf { public static float Round(float f) { return (float)Math.Round(f); } }
+public static class Mathf { public static float Round(float f) => (float)Math.Round(f); }
 
 public static class Random
 {
     static System.Random random = new System.Random();
-    public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
+    public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 }
 
 // Set by the host, as the device does.
 public static class Screen { public static int width = 800, height = 480; }
 public static class Time { public static float deltaTime = 1 / 30f; }
-
 public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
 public enum TouchPhase { Began, Stationary }
 public struct Touch { public Vector2 position; public TouchPhase phase; }
@@ -146,15 +123,15 @@ public static class Application
     }
 
     // The device is only told; nothing is opened or closed here.
-    public static void OpenURL(string url) { Console.WriteLine("open " + url); }
-    public static void Quit() { Console.WriteLine("quit"); }
+    public static void OpenURL(string url) => Console.WriteLine("open " + url);
+    public static void Quit() => Console.WriteLine("quit");
 }
 
 public static class PlayerPrefs
 {
     static Dictionary<string, int> ints = new Dictionary<string, int>();
-    public static void SetInt(string key, int value) { ints[key] = value; }
-    public static int GetInt(string key) { return ints.GetValueOrDefault(key); }
+    public static void SetInt(string key, int value) => ints[key] = value;
+    public static int GetInt(string key) => ints.GetValueOrDefault(key);
 }
 
 public class GUIStyle { public int fontSize; }
@@ -164,12 +141,8 @@ public static class GUI
 {
     public static GUISkin skin = new GUISkin();
     public static Color backgroundColor, color = new Color(1, 1, 1, 1);
-
-    public static bool Button(Rect position, object content) { return Input.click is Vector2 p && position.Contains(p); }
+    public static bool Button(Rect position, object content) => Input.click is Vector2 p && position.Contains(p);
 
     // Shows the text as it would be seen: the alpha is clamped, as on a screen.
-    public static void Label(Rect position, string text)
-    {
-        Console.WriteLine($"label \"{text}\" at {position.x},{position.y} alpha {Math.Clamp(color.a, 0, 1):0.##}");
-    }
+    public static void Label(Rect position, string text) => Console.WriteLine($"label \"{text}\" at {position.x},{position.y} alpha {Math.Clamp(color.a, 0, 1):0.##}");
 }
