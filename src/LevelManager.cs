@@ -8,7 +8,6 @@ public class LevelManager : MonoBehaviour
 
     public GUIText guimessage;
 
-    // Use this for initialization
     public virtual void Start()
     {
         gameEnded = false;
