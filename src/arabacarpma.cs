@@ -61,7 +61,7 @@ public class arabacarpma : MonoBehaviour
             // Opaque until GetHitEffect reaches 50 (about 1.7 s at 30 per second), then fades out
             // by 57.
             GUI.color = new Color(1f, 1f, 1f, 1 - ((GetHitEffect - 50) / 7));
-            GUI.Label(new Rect(screenPosition.x - 10, targY - 2, 120, 120), "+ 100");
+            GUI.Label(new Rect(screenPosition.x - 10, targY - 2, 120, 120), "+ " + Point);
         }
     }
 

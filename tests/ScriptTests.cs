@@ -123,7 +123,8 @@ public class ScriptTests
 		Assert.InRange(car.Point, 50, 200);
 		Assert.Equal(Math.Round(car.Point), car.Point);
 		Time.deltaTime = 1 / 30f;
-		Assert.Equal("label \"+ 100\" at 393,238 alpha 1\n", Said(car.OnGUI));
+		car.Point = 150;
+		Assert.Equal("label \"+ 150\" at 393,238 alpha 1\n", Said(car.OnGUI));
 		Frames(car.OnGUI, 49);
 		Assert.Equal(1, GUI.color.a, 2);
 		Frames(car.OnGUI, 7);
