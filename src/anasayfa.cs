@@ -25,7 +25,7 @@ public class anasayfa : MonoBehaviour
 			// pixels, then shrinks. The pulse speed follows the frame rate.
 			if (this.say != 35)
 			{
-				this.genislik += (float)0.3;
+				this.genislik += 0.3f;
 				this.say++;
 			}
 			else
@@ -38,7 +38,7 @@ public class anasayfa : MonoBehaviour
 			base.StartCoroutine(this.wait());
 			if (this.say != 0)
 			{
-				this.genislik -= (float)0.3;
+				this.genislik -= 0.3f;
 				this.say--;
 			}
 			else
@@ -95,7 +95,7 @@ public class anasayfa : MonoBehaviour
 		GUI.backgroundColor = Color.clear;
 		// The square button is anchored top-right. Subtracting its size from screen width makes it
 		// grow leftward.
-		if (GUI.Button(new Rect((float)Screen.width - this.genislik, (float)1, this.genislik, this.genislik), this.iconn))
+		if (GUI.Button(new Rect(Screen.width - this.genislik, 1, this.genislik, this.genislik), this.iconn))
 		{
 			Application.OpenURL("market://details?id=com.truckparkingtruckpark013dfree");
 		}
@@ -104,10 +104,10 @@ public class anasayfa : MonoBehaviour
 	{
 		this.durum = true;
 		// The base icon size is a seventh of screen width: 700 px gives 100, pulsing up to 110.5.
-		this.genislik = (float)Screen.width / 7f;
+		this.genislik = Screen.width / 7f;
 	}
 	public IEnumerator wait()
 	{
-		yield return new WaitForSeconds((float)5);
+		yield return new WaitForSeconds(5);
 	}
 }
