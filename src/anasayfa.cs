@@ -48,10 +48,8 @@ public class anasayfa : MonoBehaviour
 		}
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			int i = 0;
 			Touch[] touches = Input.touches;
-			int num = touches.Length;
-			while (i < num)
+			for (int i = 0; i < touches.Length; i++)
 			{
 				// Only the Began phase fires, so a held finger triggers once.
 				if (this.img_start.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
@@ -86,7 +84,6 @@ public class anasayfa : MonoBehaviour
 				{
 					Application.Quit();
 				}
-				i++;
 			}
 		}
 	}
