@@ -53,10 +53,9 @@ public class arabacarpma : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool durum = true;
-        if (drm == durum)
+        if (drm)
         {
-            Vector3 screenPosition = Camera.main.GetComponent<Camera>().WorldToScreenPoint(PointPosition);
+            Vector3 screenPosition = Camera.main.WorldToScreenPoint(PointPosition);
             GetHitEffect += Time.deltaTime * 30;
             // Opaque until GetHitEffect reaches 50 (about 1.7 s at 30 per second), then fades out
             // by 57.

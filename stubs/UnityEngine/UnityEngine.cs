@@ -43,7 +43,6 @@ public class Component : Object
 {
 	public GameObject gameObject;
 	public Transform transform => gameObject.transform;
-	public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 }
 
 public class Behaviour : Component { public bool enabled = true; }
